@@ -1,0 +1,62 @@
+using QA.Core;
+using QA.Model;
+using QA.Utility;
+using System;
+using System.Collections.Generic;
+using System.Xml;
+
+namespace QA.Mapper
+{
+	/// <summary>
+	/// Builds a dictionary keyed by each property's trimmed "n" attribute, with adapter entries
+	/// nested under "NIC".
+	/// </summary>
+	public class Decoded4KHHXmlMapper : IMapper
+	{
+		public object Map(object Data)
+		{
+			IDictionary<string, object> result = new Dictionary<string, object>();
+			if (Data != null)
+			{
+				XmlDocument xmlDoc = new XmlDocument();
+				xmlDoc.LoadXml(Data.ToString());
+
+				// Every matched node must carry both "n" and "v"; a repeated trimmed name makes
+				// Add throw.
+				string strXPath = "//p[(@n != 'MacAddress') and (@n != 'PhysicalMedium')]";
+				XmlNodeList xList = xmlDoc.SelectNodes(strXPath);
+				string strTemp;
+				string strAttributeValue;
+				if (xList != null && xList.Count > 0)
+				{
+					for (int index = 0; index < xList.Count; index++)
+					{
+						strTemp = xList[index].Attributes["n"].Value;
+						strTemp = strTemp.Trim();
+						strAttributeValue = xList[index].Attributes["v"].Value;
+						result.Add(strTemp, strAttributeValue);
+					}
+				}
+
+				strXPath = "//p[(@n = 'MacAddress') or (@n = 'PhysicalMedium')]";
+				xList = xmlDoc.SelectNodes(strXPath);
+				if (xList != null && xList.Count > 0)
+				{
+					Dictionary<string, string> nic = new Dictionary<string, string>();
+					// Steps by two, pairing each node with the next, so matches must alternate
+					// value then key; an odd count overruns the list.
+					for (int index = 0; index < xList.Count; index++, index++)
+					{
+						strTemp = xList[index + 1].Attributes["v"].Value;
+						strTemp = strTemp.Trim();
+						strAttributeValue = xList[index].Attributes["v"].Value;
+						// Keyed by the second node's trimmed value.
+						nic.Add(strTemp, strAttributeValue);
+					}
+					result.Add("NIC", nic);
+				}
+			}
+			return result;
+		}
+	}
+}
