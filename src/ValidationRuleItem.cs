@@ -1,0 +1,9 @@
+namespace QA.Model
+{
+	/// <summary>
+	/// One validation rule of a rules file.
+	/// </summary>
+	public class ValidationRuleItem
+	{
+	}
+}
