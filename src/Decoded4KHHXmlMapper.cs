@@ -43,15 +43,20 @@ namespace QA.Mapper
 				if (xList != null && xList.Count > 0)
 				{
 					Dictionary<string, string> nic = new Dictionary<string, string>();
-					// Steps by two, pairing each node with the next, so matches must alternate
-					// value then key; an odd count overruns the list.
-					for (int index = 0; index < xList.Count; index++, index++)
+					// Pairs each MacAddress node, the value, with the PhysicalMedium node right
+					// after it, the key; a node without its partner is skipped.
+					for (int index = 0; index + 1 < xList.Count; index++)
 					{
+						if (xList[index].Attributes["n"].Value != "MacAddress" || xList[index + 1].Attributes["n"].Value != "PhysicalMedium")
+						{
+							continue;
+						}
 						strTemp = xList[index + 1].Attributes["v"].Value;
 						strTemp = strTemp.Trim();
 						strAttributeValue = xList[index].Attributes["v"].Value;
 						// Keyed by the second node's trimmed value.
 						nic.Add(strTemp, strAttributeValue);
+						index++;
 					}
 					result.Add("NIC", nic);
 				}

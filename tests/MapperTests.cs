@@ -19,6 +19,7 @@ namespace QA.Mapper.Tests
 			Assert.Equal("4K", result["Model"]);
 			Dictionary<string, string> nic = Assert.IsType<Dictionary<string, string>>(result["NIC"]);
 			Assert.Equal(new Dictionary<string, string> { { "Ethernet", "AA" }, { "Wireless", "BB" } }, nic);
+			Assert.Equal(nic, ((IDictionary<string, object>)mapper.Map(xml.Replace("<d>", "<d><p n=\"PhysicalMedium\" v=\"X\"/>")))["NIC"]);
 		}
 
 		[Fact]
