@@ -25,16 +25,16 @@ namespace QA.Mapper
 				// Add throw.
 				string strXPath = "//p[(@n != 'MacAddress') and (@n != 'PhysicalMedium')]";
 				XmlNodeList xList = xmlDoc.SelectNodes(strXPath);
-				string strTemp;
+				string strKey;
 				string strAttributeValue;
 				if (xList != null && xList.Count > 0)
 				{
 					for (int index = 0; index < xList.Count; index++)
 					{
-						strTemp = xList[index].Attributes["n"].Value;
-						strTemp = strTemp.Trim();
+						strKey = xList[index].Attributes["n"].Value;
+						strKey = strKey.Trim();
 						strAttributeValue = xList[index].Attributes["v"].Value;
-						result.Add(strTemp, strAttributeValue);
+						result.Add(strKey, strAttributeValue);
 					}
 				}
 
@@ -51,11 +51,11 @@ namespace QA.Mapper
 						{
 							continue;
 						}
-						strTemp = xList[index + 1].Attributes["v"].Value;
-						strTemp = strTemp.Trim();
+						strKey = xList[index + 1].Attributes["v"].Value;
+						strKey = strKey.Trim();
 						strAttributeValue = xList[index].Attributes["v"].Value;
 						// Keyed by the second node's trimmed value.
-						nic.Add(strTemp, strAttributeValue);
+						nic.Add(strKey, strAttributeValue);
 						index++;
 					}
 					result.Add("NIC", nic);
